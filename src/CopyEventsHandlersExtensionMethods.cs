@@ -13,17 +13,17 @@ namespace HowToCopyEventHandlers
             var copyEventHandlers = new CopyEventHandlers();
             string key;
             foreach (var eventName in handlers.Keys)
-                {
-                    // First throws if no mapping entry has this event name, so every key in
-                    // handlers must appear in KeyEventNameMapping.
-                    key = copyEventHandlers.KeyEventNameMapping.First(x => x.Value == eventName).Key;
+            {
+                // First throws if no mapping entry has this event name, so every key in
+                // handlers must appear in KeyEventNameMapping.
+                key = copyEventHandlers.KeyEventNameMapping.First(x => x.Value == eventName).Key;
 
-                    // Get the field for delegating the event response to the event's attached handlers
-                    FieldInfo eventField = typeof(Control).GetField(key, BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.GetField | BindingFlags.DeclaredOnly);
-                    // A mapped name with no matching static field on Control is skipped silently
-                    // rather than failing.
-                    if (eventField != null)
-                    {
+                // Get the field for delegating the event response to the event's attached handlers
+                FieldInfo eventField = typeof(Control).GetField(key, BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.GetField | BindingFlags.DeclaredOnly);
+                // A mapped name with no matching static field on Control is skipped silently
+                // rather than failing.
+                if (eventField != null)
+                {
                     // Get the key object that identifies the event in the handler list
                     object eventInstance = eventField.GetValue(destination);
 
