@@ -25,7 +25,7 @@ namespace HowToCopyEventHandlers
                 if (eventField != null)
                 {
                     // Get the key object that identifies the event in the handler list
-                    object eventInstance = eventField.GetValue(destination);
+                    object eventKey = eventField.GetValue(destination);
 
                     // The next step is to get the property that holds the collection of attached event handlers
                     // This property is "Events" and it is typically found on types that derive from System.ComponentModel.Component
@@ -40,7 +40,7 @@ namespace HowToCopyEventHandlers
 
                     // AddHandler appends, so running this twice attaches each handler twice.
                     foreach (var e in events)
-                        eventHandlers.AddHandler(eventInstance, e);
+                        eventHandlers.AddHandler(eventKey, e);
                 }
             }
         }
