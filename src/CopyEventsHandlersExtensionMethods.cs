@@ -29,10 +29,9 @@ namespace HowToCopyEventHandlers
 
                     // The next step is to get the property that holds the collection of attached event handlers
                     // This property is "Events" and it is typically found on types that derive from System.ComponentModel.Component
-                    Type type = destination.GetType();
                     // GetProperty searches base types too, so this finds the protected Events
                     // property that Control inherits from Component.
-                    PropertyInfo propertyInfo = type.GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance);
+                    PropertyInfo propertyInfo = destination.GetType().GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance);
                     System.ComponentModel.EventHandlerList eventHandlers = (System.ComponentModel.EventHandlerList)propertyInfo.GetValue(destination, null);
 
                     // now copy the collection to the new control
